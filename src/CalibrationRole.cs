@@ -1,0 +1,10 @@
+namespace SelreFen.Application.Core
+{
+    public enum CalibrationRole : int
+    {
+        Manufacturer,
+        User,
+        Engineer,
+        BootUp,
+    }
+}

@@ -1,0 +1,4 @@
+namespace SelreFen.Application.Core
+{
+    public delegate void OnMouseDectecNotificatonHandler(object sender, bool bAttached);
+}

@@ -1,0 +1,8 @@
+namespace SelreFen.Application.Core
+{
+	public enum PressureUnitType : int
+	{
+        Normal = 0,
+        Transfer
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace SelreFen.Application.Core {
+    public enum Roles : Int16 {
+        Guest,
+        User,
+        Admin,
+        SeniorAdmin
+    }
+}
