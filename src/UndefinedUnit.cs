@@ -78,7 +78,7 @@ namespace SelreFen.Application.Core
         /// <param name="enabled"></param>
         /// <param name="isCustomized">사용자 정의 단위인지에 대한 여부입니다.</param>
         private UndefinedUnit(short id, string name, string alias, string official, bool enabled, bool isCustomized)
-            : base(id, name, alias, official, UnitType.UNDEFINED, enabled, isCustomized)
+            : base(id, name, alias, official, UnitType.Undefined, enabled, isCustomized)
         {
         }
 

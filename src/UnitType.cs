@@ -14,6 +14,9 @@ namespace SelreFen.Application.Core
         General = 20,
         Mass = 21,
         Density = 22,
+        Area = 23,
+        Time = 24,
+        Velocity = 25,
         Textual = 100,
     }
 }
