@@ -279,7 +279,7 @@ namespace SelreFen.Application.Core
             listSeparatorList.Add(iSymbolInfo.SITab);
             listSeparatorList.Add(iSymbolInfo.SISemicolon);
 
-            if (false == decimalSymbol.Equals(iSymbolInfo.SIComma.Symbol))
+            if (false == decimalSymbol.Equals(Convert.ToChar(iSymbolInfo.SIComma.Symbol)))
                 listSeparatorList.Add(iSymbolInfo.SIComma);
             listSeparatorList.Add(iSymbolInfo.SIBlank);
 
