@@ -13,13 +13,13 @@ namespace SelreFen.Application.Core
         new TimeUnit(1054, "s", null, 1);
 
         public static readonly TimeUnit min =
-            new TimeUnit(1058, "min", s, 60);
+            new TimeUnit(1058, "min", s, 1 / 60.0);
 
         public static readonly TimeUnit h =
-            new TimeUnit(1059, "h", min, 60);
+            new TimeUnit(1059, "h", min, 1 / 60.0);
 
         public static readonly TimeUnit d =
-            new TimeUnit(1060, "d", h, 24);
+            new TimeUnit(1060, "d", h, 1 / 24.0);
 
         private static List<TimeUnit> collection;
 
