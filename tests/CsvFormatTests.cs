@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
 using SelreFen.Application.Core;
 using SelreFen.Conversion;
@@ -11,20 +9,8 @@ namespace SelreFen.Application.Core.Tests
     /// The CSV number format and its profile; they change CsvFormatEx's static state.
     /// </summary>
     [Collection("Static state")]
-    public class CsvFormatTests : IDisposable
+    public class CsvFormatTests : TempFolderTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-
-        public CsvFormatTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void FormatIsKeptInProfile()
         {

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using SelreFen.Application.Core;
@@ -11,20 +10,8 @@ namespace SelreFen.Application.Core.Tests
     /// Pressure units, altitude and custom units; they change PressureUnit's collection and the unit set.
     /// </summary>
     [Collection("Static state")]
-    public class PressureUnitTests : IDisposable
+    public class PressureUnitTests : TempFolderTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-
-        public PressureUnitTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void ConvertsBetweenTwoUnits()
         {
