@@ -476,6 +476,7 @@ namespace SelreFen.Application.Core
                 profile.SetValue(customUnit.Id.ToString(), PressureUnit.FactorKey, customUnit.Factor.ToString());
                 profile.SetValue(customUnit.Id.ToString(), PressureUnit.NameKey, customUnit.Name);
                 profile.SetValue(customUnit.Id.ToString(), PressureUnit.ReferenceGuidKey, customUnit.Reference.Id.ToString());
+                profile.SetValue(customUnit.Id.ToString(), PressureUnit.StandardFactorKey, "1");
             }
         }
 

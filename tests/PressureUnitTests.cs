@@ -67,7 +67,7 @@ namespace SelreFen.Application.Core.Tests
             string path = Path.Combine(folder, "units.ini");
             iProfile profile = new iProfile(path);
             PressureUnit edited = new PressureUnit(-1, "twice psi", "twice psi", "twice psi", PressureUnit.psi, 1, true, true);
-            PressureUnit.UpdateCustomUnit(profile, edited, 1, 2);
+            PressureUnit.UpdateCustomUnit(profile, edited, 4, 0.5);
             profile.SetValue("-2", PressureUnit.ReferenceGuidKey, "9999");
 
             PressureUnit.LoadCustomUnits(new iProfile(path));
@@ -78,6 +78,9 @@ namespace SelreFen.Application.Core.Tests
             Assert.Equal(2.0, Unit.Convert(1.0, PressureUnit.psi, units[0]), 9);
             Assert.Equal(units, PressureUnit.Collection.Where((x) => x.IsCustomized));
             Assert.Equal(units, Unit.Units.Where((x) => x.IsCustomized && x.UnitType == UnitType.Pressure));
+
+            PressureUnit.UpdateCustomUnit(profile, units[0]);
+            Assert.Equal(2.0, Unit.Convert(1.0, PressureUnit.psi, PressureUnit.LoadCustomUnits(new iProfile(path))[0]), 9);
         }
     }
 }
