@@ -414,13 +414,14 @@ namespace SelreFen.Application.Core
             else if (this.PUnitType != PressureUnitType.Transfer &&
                 pDestUnit.PUnitType == PressureUnitType.Transfer)
             {
-                pDestUnit.PressureToHeight(value / this.Factor, out destValue);
+                if (!pDestUnit.PressureToHeight(value / (this.Reference.Factor * this.Factor), out destValue))
+                    return false;
             }
             else if (this.PUnitType == PressureUnitType.Transfer &&
                 pDestUnit.PUnitType != PressureUnitType.Transfer)
             {
                 this.HeightToPressure(value, out destValue);
-                destValue = destValue * pDestUnit.Factor;
+                destValue = destValue * pDestUnit.Reference.Factor * pDestUnit.Factor;
             }
             else
             {

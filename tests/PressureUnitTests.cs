@@ -29,6 +29,11 @@ namespace SelreFen.Application.Core.Tests
             Assert.Equal(0.0, Unit.Convert(101.325, PressureUnit.kPa, PressureUnit.m), 6);
             Assert.Equal(14.6959, Unit.Convert(0.0, PressureUnit.m, PressureUnit.psi), 4);
             Assert.Equal(3280.84, Unit.Convert(1000.0, PressureUnit.m, PressureUnit.ft), 2);
+            Assert.True(double.IsNaN(Unit.Convert(-1.0, PressureUnit.kPa, PressureUnit.m)));
+
+            PressureUnit centibar = new PressureUnit(-1, "cbar", "cbar", "cbar", PressureUnit.bar, 100, true, true);
+            Assert.Equal(Unit.Convert(90.0, PressureUnit.kPa, PressureUnit.m), Unit.Convert(90.0, centibar, PressureUnit.m), 9);
+            Assert.Equal(101.325, Unit.Convert(0.0, PressureUnit.m, centibar), 9);
 
             PressureUnit.AddPHeightUnits();
             Assert.Contains(PressureUnit.m, PressureUnit.Collection);
