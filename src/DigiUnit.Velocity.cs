@@ -61,7 +61,7 @@ namespace SelreFen.Application.Core
         public VelocityUnit(
             short id, string name, string alias, string official,
             UnitType unitType, VelocityUnit refUnit, double factor)
-            : this(id, name, alias, official, unitType, refUnit, factor, true) { }
+            : this(id, name, alias, official, unitType, refUnit, factor, false) { }
 
         public VelocityUnit(
             short id, string name, string alias, string official, string special,

@@ -122,8 +122,8 @@ namespace SelreFen.Application.Core
 
         public FactorialUnit(
             short id, string name, string alias, string official,
-            UnitType unitType, FactorialUnit refUnit, double factor, bool enabled)
-            : this(id, name, alias, official, unitType, refUnit, factor, enabled, false) { }
+            UnitType unitType, FactorialUnit refUnit, double factor, bool isCustomized)
+            : this(id, name, alias, official, unitType, refUnit, factor, true, isCustomized) { }
 
         public FactorialUnit(
             short id, string name, string alias, string official,

@@ -21,6 +21,22 @@ namespace SelreFen.Application.Core.Tests
         }
 
         [Fact]
+        public void RemovesOnlyCustomAreaAndVelocityUnits()
+        {
+            VelocityUnit velocity = new VelocityUnit(-1, "2 m/s", "2 m/s", "2 m/s", UnitType.Velocity, VelocityUnit.m_s, 0.5, true);
+            AreaUnit area = new AreaUnit(-1, "2 m²", "2 m²", "2 m²", UnitType.Area, AreaUnit.m2, 0.5, true);
+            Unit.Units.AddUnitRange(new Unit[] { velocity, area });
+
+            Unit.Units.RemoveCustomUnits(UnitType.Velocity);
+            Unit.Units.RemoveCustomUnits(UnitType.Area);
+
+            Assert.DoesNotContain(velocity, Unit.Units);
+            Assert.DoesNotContain(area, Unit.Units);
+            Assert.Contains(VelocityUnit.m_s, Unit.Units);
+            Assert.Contains(AreaUnit.m2, Unit.Units);
+        }
+
+        [Fact]
         public void ConvertsTimeThroughItsReferenceChain()
         {
             Assert.Equal(86400.0, Unit.Convert(1.0, TimeUnit.d, TimeUnit.s), 6);
