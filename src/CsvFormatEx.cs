@@ -185,8 +185,6 @@ namespace SelreFen.Application.Core
             }
         }
 
-        #region [Implemented]
-
         /// <summary>
         /// 해당 값에 대한 format을 지정합니다.
         /// </summary>
@@ -285,8 +283,6 @@ namespace SelreFen.Application.Core
 
             return listSeparatorList;
         }
-
-        #endregion
 
         #endregion // Static members
     }
