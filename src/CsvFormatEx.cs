@@ -132,7 +132,7 @@ namespace SelreFen.Application.Core
             {
                 try
                 {
-                    int lineBreak = int.Parse(Profile.GetValue(FORMAT_SECTION, "LineBreak", "3338"));
+                    int lineBreak = int.Parse(Profile.GetValue(FORMAT_SECTION, "LineBreak", iSymbolInfo.SILineBreakWin.AsciiIndex.ToString()));
                     int decimalAscii = int.Parse(Profile.GetValue(FORMAT_SECTION, "DecimalSymbol", iSymbolInfo.SIDot.AsciiIndex.ToString()));
                     int listSeparatorAscii = int.Parse(Profile.GetValue(FORMAT_SECTION, "ListSeparator", iSymbolInfo.SIComma.AsciiIndex.ToString()));
 

@@ -451,7 +451,7 @@ namespace SelreFen.Application.Core
                     double custom_factor = double.Parse(profile.GetValue(section, PressureUnit.FactorKey, "1"));
                     double standardFactor = double.Parse(profile.GetValue(section, PressureUnit.StandardFactorKey, "1"));
                     string name = profile.GetValue(section, PressureUnit.NameKey, string.Format("USER{0}", i + 1));
-                    short referenceID = short.Parse(profile.GetValue(section, PressureUnit.ReferenceGuidKey, "1133"));
+                    short referenceID = short.Parse(profile.GetValue(section, PressureUnit.ReferenceGuidKey, PressureUnit.kPa.Id.ToString()));
 
                     if (standardFactor != 0)
                         custom_factor *= standardFactor;

@@ -46,7 +46,7 @@ namespace SelreFen.Application.Core
         /// </summary>
         static UndefinedUnit()
         {
-            Empty = new UndefinedUnit(32767, string.Empty, string.Empty, string.Empty, true, false);
+            Empty = new UndefinedUnit(short.MaxValue, string.Empty, string.Empty, string.Empty, true, false);
 
             degree = new UndefinedUnit(1005, "°", "°", "°", true, false);
             percent = new UndefinedUnit(1342, "%", "%", "%", true, false);
