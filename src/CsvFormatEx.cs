@@ -118,9 +118,7 @@ namespace SelreFen.Application.Core
                 return false;
             }
 
-            iProfile p = new iProfile(profilePath);
-
-            return Initialize(p, isLoad);
+            return Initialize(new iProfile(profilePath), isLoad);
         }
 
         /// <summary>

@@ -46,10 +46,9 @@ namespace SelreFen.Application.Core
             System.Reflection.FieldInfo[] fd = typeof(AreaUnit).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
             foreach (System.Reflection.FieldInfo f in fd)
             {
-                object value = f.GetValue(null);
-                if (value is AreaUnit)
+                if (f.GetValue(null) is AreaUnit unit)
                 {
-                    collection.Add((AreaUnit)value);
+                    collection.Add(unit);
                 }
             }
             Units.AddUnitRange(collection.ToArray());

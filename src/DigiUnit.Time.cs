@@ -34,10 +34,9 @@ namespace SelreFen.Application.Core
             System.Reflection.FieldInfo[] fd = typeof(TimeUnit).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
             foreach (System.Reflection.FieldInfo f in fd)
             {
-                object value = f.GetValue(null);
-                if (value is TimeUnit)
+                if (f.GetValue(null) is TimeUnit unit)
                 {
-                    collection.Add((TimeUnit)value);
+                    collection.Add(unit);
                 }
             }
             Units.AddUnitRange(collection.ToArray());
@@ -64,12 +63,12 @@ namespace SelreFen.Application.Core
         protected override bool internalConvert(double value, Unit destUnit, out double destValue)
         {
             destValue = double.NaN;
-            if(!(destUnit is TimeUnit)
-                ||((TimeUnit)destUnit).Reference==null
+            if(!(destUnit is TimeUnit timeDestUnit)
+                ||timeDestUnit.Reference==null
                 ||Reference==null
                 )
                 return false;
-            if(this.UnitType != ((TimeUnit)destUnit).UnitType)
+            if(this.UnitType != destUnit.UnitType)
                 return false;
 
             return base.internalConvert(value, destUnit, out destValue);

@@ -46,10 +46,9 @@ namespace SelreFen.Application.Core
             System.Reflection.FieldInfo[] fd = typeof(VelocityUnit).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
             foreach (System.Reflection.FieldInfo f in fd)
             {
-                object value = f.GetValue(null);
-                if (value is VelocityUnit)
+                if (f.GetValue(null) is VelocityUnit unit)
                 {
-                    collection.Add((VelocityUnit)value);
+                    collection.Add(unit);
                 }
             }
             Units.AddUnitRange(collection.ToArray());

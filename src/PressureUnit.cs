@@ -202,8 +202,7 @@ namespace SelreFen.Application.Core
             FieldInfo[] fields = typeof(PressureUnit).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.GetField);
             foreach (FieldInfo element in fields)
             {
-                object obj = element.GetValue(null);
-                PressureUnit unit = obj as PressureUnit;
+                PressureUnit unit = element.GetValue(null) as PressureUnit;
                 if (unit != null)
                 {
                     result.Add(unit);

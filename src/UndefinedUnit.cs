@@ -56,10 +56,8 @@ namespace SelreFen.Application.Core
 
             foreach (System.Reflection.FieldInfo fi in fis)
             {
-                object fio = fi.GetValue(null);
-
-                if (fio is UndefinedUnit)
-                    collection.Add((UndefinedUnit)fio);
+                if (fi.GetValue(null) is UndefinedUnit unit)
+                    collection.Add(unit);
             }
 
             // Add undefined units to a unit set
