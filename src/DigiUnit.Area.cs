@@ -10,19 +10,19 @@ namespace SelreFen.Application.Core
     public class AreaUnit : FactorialUnit
     {
         public static readonly AreaUnit m2 =
-            new AreaUnit(1023, "m²",null, 1L);
+            new AreaUnit(1023, "m²",null, 1);
 
         public static readonly AreaUnit km2 =
             new AreaUnit(1024, "km²", m2, 0.000001);
 
         public static readonly AreaUnit cm2 =
-            new AreaUnit(1025, "cm²", m2, 10000L);
+            new AreaUnit(1025, "cm²", m2, 10000);
 
         public static readonly AreaUnit dm2 =
-            new AreaUnit(1026, "dm²", m2, 100L);
+            new AreaUnit(1026, "dm²", m2, 100);
 
         public static readonly AreaUnit mm2 =
-            new AreaUnit(1027, "mm²", m2, 1000000L);
+            new AreaUnit(1027, "mm²", m2, 1000000);
 
         public static readonly AreaUnit in2 =
             new AreaUnit(1030, "in²", m2, 1550.0031);

@@ -10,13 +10,13 @@ namespace SelreFen.Application.Core
     public class VelocityUnit : FactorialUnit
     {
         public static readonly VelocityUnit m_s =
-            new VelocityUnit(1061, "m/s",null, 1L);
+            new VelocityUnit(1061, "m/s",null, 1);
 
         public static readonly VelocityUnit mm_s =
-            new VelocityUnit(1062, "mm/s", m_s, 1000L);
+            new VelocityUnit(1062, "mm/s", m_s, 1000);
 
         public static readonly VelocityUnit m_h =
-            new VelocityUnit(1063, "m/h", m_s, 3600L);
+            new VelocityUnit(1063, "m/h", m_s, 3600);
 
         public static readonly VelocityUnit km_h =
             new VelocityUnit(1064, "km/h", m_s, 3.6);
