@@ -192,7 +192,7 @@ namespace SelreFen.Application.Core
         /// <returns></returns>
         public static string Format(double value, int decimals, bool isDecimalsTextFixed)
         {
-            if (DecimalSymbol.Equals('.'))
+            if (DecimalSymbol.Symbol.Equals("."))
             {
                 // Don't need to replace
                 return TextConverter.Format(value, decimals, isDecimalsTextFixed);
@@ -239,7 +239,7 @@ namespace SelreFen.Application.Core
         /// <returns></returns>
         public static string FormatNumberText(string valueText)
         {
-            if (true == DecimalSymbol.Equals('.'))
+            if (true == DecimalSymbol.Symbol.Equals("."))
             {
                 // Don't need to replace
                 return valueText;
